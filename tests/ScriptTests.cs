@@ -1,0 +1,30 @@
+using SdkManager;
+using UnityEngine;
+using Xunit;
+
+public class ScriptTests : EngineTest
+{
+    [Fact]
+    public void BestScoreOnlyRisesAndTheTotalChangesByTheGain()
+    {
+        PlayerPrefs.SetInt("totalScore", 1000);
+        ScoreKeeperScript keeper = new GameObject("keeper").AddComponent<ScoreKeeperScript>();
+        keeper.saveScore(300);
+        keeper.saveScore(200);
+        Assert.Equal(300, keeper.getScore());
+        Assert.Equal(1300, keeper.getTotalScore());
+        keeper.saveScore(450);
+        Assert.Equal(450, keeper.getScore());
+        Assert.Equal(1450, keeper.getTotalScore());
+    }
+
+    [Fact]
+    public void SdkRequestsAreDroppedBeforeStartAndForwardedAfter()
+    {
+        SdkBridge.GetInstance().GetSdkInfo("early");
+        Assert.Empty(AndroidJavaObject.calls);
+        SdkBridge.GetInstance().StartInitSDK("init");
+        SdkBridge.GetInstance().Purchase("{\"id\":1}");
+        Assert.Equal(new[] { "StartInitSDK(init)", "Purchase({\"id\":1})" }, AndroidJavaObject.calls);
+    }
+}
