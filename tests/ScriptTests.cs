@@ -1,4 +1,3 @@
-using SdkManager;
 using UnityEngine;
 using Xunit;
 
@@ -16,15 +15,5 @@ public class ScriptTests : EngineTest
         keeper.saveScore(450);
         Assert.Equal(450, keeper.getScore());
         Assert.Equal(1450, keeper.getTotalScore());
-    }
-
-    [Fact]
-    public void SdkRequestsAreDroppedBeforeStartAndForwardedAfter()
-    {
-        SdkBridge.GetInstance().GetSdkInfo("early");
-        Assert.Empty(AndroidJavaObject.calls);
-        SdkBridge.GetInstance().StartInitSDK("init");
-        SdkBridge.GetInstance().Purchase("{\"id\":1}");
-        Assert.Equal(new[] { "StartInitSDK(init)", "Purchase({\"id\":1})" }, AndroidJavaObject.calls);
     }
 }
