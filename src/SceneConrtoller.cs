@@ -337,8 +337,8 @@ public class SceneConrtoller : MonoBehaviour
 		void Update ()
 		{
 				// Each branch clears gameOver, so at most one game-over panel opens per game over;
-				// the order decides which one wins.
-				if (isadNotLoad && gameOver) {
+				// the order decides which one wins. None opens after a win.
+				if (isadNotLoad && gameOver && !finalgameover) {
 						Debug.Log ("isAdNotLoad is true,....");
 						finalScore.gameObject.SetActive (true);
 						finalTime.gameObject.SetActive (true);
@@ -356,7 +356,7 @@ public class SceneConrtoller : MonoBehaviour
 
 				// Game over with neither the load nor the failure event yet falls through to the
 				// no-ad panel.
-				if (!isadNotLoad && !isAdLoad && gameOver) {
+				if (!isadNotLoad && !isAdLoad && gameOver && !finalgameover) {
 						Debug.Log ("Ad still not loaded......");
 
 						finalScore.gameObject.SetActive (true);
@@ -369,7 +369,7 @@ public class SceneConrtoller : MonoBehaviour
 						isAdLoad = false;
 				}
 
-				if (isClosed && gameOver) {
+				if (isClosed && gameOver && !finalgameover) {
 						Debug.Log ("isClosed....");
 						watchAd.SetActive (false);
 						gameover_NoAdLoad.SetActive (true);
@@ -380,7 +380,7 @@ public class SceneConrtoller : MonoBehaviour
 				}
 
 				//checking about ad loaded are not
-				if (isAdLoad && gameOver) {
+				if (isAdLoad && gameOver && !finalgameover) {
 						Debug.Log ("Button Reload off,,,,");
 						gameover_AdLoad.SetActive (true);
 						
@@ -411,7 +411,7 @@ public class SceneConrtoller : MonoBehaviour
 				}
 
 				//soundOnOff Scripting ---> implementation
-				if (PlayerPrefs.GetInt ("soundOnOff") == 1) {
+				if (PlayerPrefs.GetInt ("soundOnOff", 1) == 1) {
 						gameObject.GetComponent<AudioSource> ().enabled = true;
 				} else {
 						gameObject.GetComponent<AudioSource> ().enabled = false;
@@ -553,12 +553,14 @@ public class SceneConrtoller : MonoBehaviour
 			theTime.text = guiTimeText.text;
 				
 			if (!fallen) {
+				finalgameover = true;
+				//recording the level as passed, which unlocks the next one
+				PlayerPrefs.SetInt (Application.loadedLevelName, 1);
 				// On the last level the complete panel is not shown because there is no next level
 				// to load.
 				if (Application.loadedLevel != maximumLevels) {
 					gameComplete.SetActive (true);
 					Debug.Log ("Game Winner");
-					finalgameover = true;
 
 					//playing sound
 					src.PlayOneShot (winningSound, 1.0f);
@@ -687,6 +689,8 @@ public class SceneConrtoller : MonoBehaviour
 
 		public void skipLevelYes ()
 		{
+				//rewarded video; its reward opens the skip dialog
+				jo.Call ("mLoadRewarVideoAds", true, "scence");
 		}
 
 		//implement only ad is loaded

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Survives scene loads so music continues; a missing key defaults to 0, which mutes it.
+/// Survives scene loads so music continues; a missing key means sound on, as in the main menu.
 /// </summary>
 public class backgroundMusic : MonoBehaviour {
 
@@ -14,7 +14,7 @@ public class backgroundMusic : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (PlayerPrefs.GetInt ("soundOnOff", 0) == 0) {
+		if (PlayerPrefs.GetInt ("soundOnOff", 1) == 0) {
 			gameObject.GetComponent<AudioSource> ().enabled = false;
 		} else {
 			gameObject.GetComponent<AudioSource> ().enabled = true;

@@ -50,6 +50,38 @@ public class LevelTests : EngineTest
         Assert.True(body.angularVelocity < 0);
     }
 
+    [Fact]
+    public void WinShowsOnlyLevelCompleteSavesScoresAndUnlocksTheNextLevel()
+    {
+        string next = "click " + Panels + "levelComplete/menubackground/next";
+        Host.Start(1280);
+        Run("click play", "click chapterSelect/chapter1", "click levelSelectChapter1/panel/1");
+        Run("touch bike finish", next, "touch bike finish", next);
+        Run("ad loaded", "press accelerate", "wait 1", "touch bike finish", "wait 0.5");
+        Assert.NotNull(Find(Panels + "levelComplete"));
+        Assert.Null(Find(Panels + "gameover_Adload"));
+        Assert.Null(Find(Panels + "gameover_AdNotLoad"));
+        Assert.Equal("1200", TextAt(Panels + "bestscore/thebestscore").text);
+        Assert.Contains("audio: win", Output);
+        Assert.Equal(1200, PlayerPrefs.GetInt("totalScore"));
+        Run("click " + Panels + "levelComplete/menubackground/mainmenu", "click play", "click chapterSelect/chapter1");
+        Assert.Null(Find("levelSelectChapter1/panel/4/lock"));
+        Run("click levelSelectChapter1/panel/4");
+        Assert.Equal("level4", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void SkipLevelThroughTheRewardedVideoRecordsTheLevelAndLoadsTheNext()
+    {
+        Level(5);
+        Run("ad loaded", "touch bike ground", "click " + Panels + "gameover_Adload/menubackground/LevelSkip");
+        Run("click " + Panels + "bg1/watchAd/yes");
+        Assert.Equal("mLoadRewarVideoAds(True, scence)", AndroidJavaObject.calls[^1]);
+        Run("ad rewarded", "click " + Panels + "skipLevel/watchAd/nextLevel");
+        Assert.Equal("level6", Application.loadedLevelName);
+        Assert.Equal(1, PlayerPrefs.GetInt("level5"));
+    }
+
     [Theory]
     [InlineData(true)]
     [InlineData(false)]

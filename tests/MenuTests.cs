@@ -20,6 +20,23 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
+    public void SoundIsOnAtFirstRunAndTheToggleTurnsMenuMusicAndLevelOff()
+    {
+        string[] toLevelOne = { "click play", "click chapterSelect/chapter1", "click levelSelectChapter1/panel/1", "wait 0.1" };
+        Host.Start(1280);
+        AudioSource music = Find("music").GetComponent<AudioSource>();
+        Run(toLevelOne);
+        Assert.True(music.enabled);
+        Assert.True(Find("SceneController").GetComponent<AudioSource>().enabled);
+        Run("key Escape", "wait 0.1", "click soundOnOff");
+        Assert.Equal(0, PlayerPrefs.GetInt("soundOnOff"));
+        Assert.False(music.enabled);
+        Assert.False(Find("MainMenu").GetComponent<AudioSource>().enabled);
+        Run(toLevelOne);
+        Assert.False(Find("SceneController").GetComponent<AudioSource>().enabled);
+    }
+
+    [Fact]
     public void PlayChapterBackAndBikeSelectNavigate()
     {
         Host.Start(1280);
