@@ -11,8 +11,8 @@ namespace UnityEngine
 {
     public static class EngineLoop
     {
-        public const float FrameSeconds = 1f / 60f;
-        public const float FixedSeconds = 0.02f;
+        internal const float FrameSeconds = 1f / 60f;
+        internal const float FixedSeconds = 0.02f;
 
         private static readonly List<Coroutine> coroutines = new List<Coroutine>();
         private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();

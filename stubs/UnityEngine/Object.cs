@@ -30,8 +30,6 @@ namespace UnityEngine
         public override bool Equals(object other) => base.Equals(other);
 
         public override int GetHashCode() => base.GetHashCode();
-
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
