@@ -15,6 +15,7 @@ public class BikeSelectMenuScript : MonoBehaviour
     private int totalScore = 0;                 //Total player's score
     private int unlockBike2Points = 5000;       //Points required to unlock bike 2
     private int unlockBike3Points = 8000;       //Points required to unlock bike 3
+    private bool panelPlaced = false;           //Whether the panel was scrolled to the saved bike
 
     // Use this for initialization
     void Start()
@@ -57,10 +58,13 @@ public class BikeSelectMenuScript : MonoBehaviour
                 bike1Selected.SetActive(false);
                 bike2Selected.SetActive(true);
                 bike3Selected.SetActive(false);
-                // Scrolls the carousel so the chosen bike is on screen; bike 1 keeps the panel's
-                // current position.
+                // Scrolls the carousel once so the chosen bike is on screen, then leaves it to the
+                // player; bike 1 keeps the panel's current position.
                 panelPos.x = -100.2174f;
-                bikeSelectionPanel.transform.localPosition = panelPos;
+                if (!panelPlaced)
+                {
+                    bikeSelectionPanel.transform.localPosition = panelPos;
+                }
             }
             if (selectedBike == 3)
             {
@@ -68,8 +72,12 @@ public class BikeSelectMenuScript : MonoBehaviour
                 bike2Selected.SetActive(false);
                 bike3Selected.SetActive(true);
                 panelPos.x = -234.5015f;
-                bikeSelectionPanel.transform.localPosition = panelPos;
+                if (!panelPlaced)
+                {
+                    bikeSelectionPanel.transform.localPosition = panelPos;
+                }
             }
+            panelPlaced = true;
         }
         //by default select bike 1
         else

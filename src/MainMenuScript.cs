@@ -245,10 +245,8 @@ public class MainMenuScript : MonoBehaviour				//inheriting MainMenuScript from 
     {
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+        // The 500 points come with getFreeGoldCall, once the Android side has shown the video.
         jo.Call<string>("showReward", 0);
-        // Adds 500 to the total right away; getFreeGoldCall adds another 500 if Android calls back
-        // too.
-        scoreKeeper.updateTotalScore(500, 0);
     }
     //安卓端回调获得免费金币
     public void getFreeGoldCall(string str)

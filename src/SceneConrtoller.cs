@@ -407,6 +407,7 @@ public class SceneConrtoller : MonoBehaviour
 
 				if (Input.GetKeyDown (KeyCode.Escape)) {
 						//back to the first scene
+						Time.timeScale = 1; //in case game is paused
 						Application.LoadLevel (0);
 				}
 

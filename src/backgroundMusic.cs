@@ -5,9 +5,17 @@ using UnityEngine;
 /// </summary>
 public class backgroundMusic : MonoBehaviour {
 
+	private static backgroundMusic instance;
+
 	// Use this for initialization
 	void Start () {
 
+		// The scene holding it is loaded again on each return; the kept copy goes on playing alone.
+		if (instance != null) {
+			Destroy (gameObject);
+			return;
+		}
+		instance = this;
 		DontDestroyOnLoad (this.gameObject);
 	}
 	

@@ -148,11 +148,12 @@ public class LevelTests : EngineTest
     }
 
     [Fact]
-    public void EscapeLoadsTheMainMenu()
+    public void EscapeLoadsTheMainMenuRunningEvenWhenPaused()
     {
         Level(5);
-        Run("key Escape");
+        Run("click pause", "key Escape");
         Assert.Equal("mainmenu", Application.loadedLevelName);
         Assert.NotNull(Find("MainMenu"));
+        Assert.Equal(1, Time.timeScale);
     }
 }

@@ -99,14 +99,27 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void FreeGoldAsksForTheVideoAndTheCallbackAddsMore()
+    public void TheSavedBikeScrollsThePanelOnceAndThePlayerScrollsOn()
+    {
+        PlayerPrefs.SetInt("selectedBike", 3);
+        Host.Start(1280);
+        Run("click bikeSelect", "wait 0.1");
+        Transform panel = Find("bikeSelectMenu/panel").transform;
+        Assert.Equal(-234.5015f, panel.localPosition.x);
+        panel.localPosition = new Vector3(-50, 0, 0);
+        Run("wait 0.1");
+        Assert.Equal(-50f, panel.localPosition.x);
+    }
+
+    [Fact]
+    public void FreeGoldAsksForTheVideoAndOnlyTheCallbackAddsPoints()
     {
         Host.Start(1280);
         Run("click freeGold");
         Assert.Contains("showReward(0)", AndroidJavaObject.calls);
-        Assert.Equal(500, PlayerPrefs.GetInt("totalScore"));
+        Assert.Equal(0, PlayerPrefs.GetInt("totalScore"));
         Run("send MainMenu getFreeGoldCall ok");
-        Assert.Equal(1000, PlayerPrefs.GetInt("totalScore"));
+        Assert.Equal(500, PlayerPrefs.GetInt("totalScore"));
     }
 
     [Fact]

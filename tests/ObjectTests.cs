@@ -71,6 +71,8 @@ public class ObjectTests : EngineTest
         Run("click play", "click chapterSelect/chapter1", "click levelSelectChapter1/panel/1");
         Assert.Equal("level1", Application.loadedLevelName);
         Assert.Same(music, Find("music"));
+        Run("key Escape", "wait 0.1");
+        Assert.Same(music, Assert.Single(EngineLoop.Objects, o => o.name == "music"));
     }
 
     [Fact]

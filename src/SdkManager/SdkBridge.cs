@@ -346,12 +346,14 @@ namespace SdkManager
             string result;
             try
             {
-                // Tries the Linux sysfs battery file first; if it is empty or cannot be read, the
-                // request falls back to the Android side.
+                // Tries the Linux sysfs battery file first and hands its value on as the Android
+                // answer would come; if it is empty or cannot be read, the request falls back to
+                // the Android side.
                 result = File.ReadAllText("/sys/class/power_supply/battery/capacity");
                 if (!result.Equals(string.Empty))
                 {
                     Debug.Log("unity读取到手机电量");
+                    SdkinfoTransfer("BatteryPowerInfo|" + result.Trim());
                 }
                 else
                 {

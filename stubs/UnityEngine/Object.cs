@@ -18,6 +18,19 @@ namespace UnityEngine
             gameObject.kept = true;
         }
 
+        /// <summary>
+        /// Right away, where Unity waits for the frame's end; the object's children go with it.
+        /// </summary>
+        public static void Destroy(Object target)
+        {
+            GameObject gameObject = target as GameObject ?? ((Component)target).gameObject;
+            foreach (GameObject destroyed in GameObject.all.Where(o => o.Within(gameObject)).ToArray())
+            {
+                destroyed.dead = true;
+                GameObject.all.Remove(destroyed);
+            }
+        }
+
         public static bool operator ==(Object a, Object b)
         {
             bool aNull = ReferenceEquals(a, null) || a.destroyed;
@@ -117,6 +130,11 @@ namespace UnityEngine
                 return false;
             }
             return last == 0 || (transform.parent != null && transform.parent.gameObject.HasPath(parts, last - 1));
+        }
+
+        internal bool Within(GameObject ancestor)
+        {
+            return this == ancestor || (transform.parent != null && transform.parent.gameObject.Within(ancestor));
         }
 
         public static GameObject FindWithTag(string tag)
