@@ -38,8 +38,7 @@ public class MainMenuScript : MonoBehaviour				//inheriting MainMenuScript from 
     {
         StartCoroutine(showBannerAd());
         src = gameObject.GetComponent<AudioSource>();
-		// -1 equals SleepTimeout.NeverSleep, which keeps the screen awake while the menu is open.
-		Screen.sleepTimeout = -1;			//setting screen sleep timeout and Unity's own screen sleep time out as per player's choice
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;			//setting screen sleep timeout and Unity's own screen sleep time out as per player's choice
         adsSwitch();//开启广告
         adsInterstitialSwitch();
         // Each name must match an active object in the scene, because GameObject.Find does not
@@ -47,7 +46,7 @@ public class MainMenuScript : MonoBehaviour				//inheriting MainMenuScript from 
         string[] adsButtons = new string[] { "freeGold" };
         // Must run after adsSwitch, since it reads the hideAds value set there.
         adsButtonSwitch(adsButtons);
-        // Until this runs jo is null, so EixtDetection throws if Escape is pressed before Start
+        // Until this runs jo is null, so ExitDetection throws if Escape is pressed before Start
         // has finished.
         initUnity2Android();
     }
@@ -140,9 +139,9 @@ public class MainMenuScript : MonoBehaviour				//inheriting MainMenuScript from 
             this.gameObject.GetComponent<AudioSource>().enabled = false;
 		}
 		TotalPointsText.text = "总分: " + scoreKeeper.getTotalScore();		//updating total score to player
-        EixtDetection();
+        ExitDetection();
 	}
-    private void EixtDetection()//退出时间检测
+    private void ExitDetection()//退出时间检测
     {
         // First Escape starts a two second window and a second Escape inside it asks the Activity
         // to exit.
