@@ -124,7 +124,7 @@ public class SceneConrtoller : MonoBehaviour
 		/// Counts how many times showGameOver has started winAd, so that call happens at most once
 		/// per scene load.
 		/// </summary>
-		private int i = 0;
+		private int winAdCount = 0;
 
 		private bool isRewarded = false;
 
@@ -176,7 +176,7 @@ public class SceneConrtoller : MonoBehaviour
 		/// </summary>
 		void Start ()
 		{
-				i = 0;
+				winAdCount = 0;
 				isRewarded = false;
 				isClosed = false;
 				isAdLoad = false;
@@ -481,7 +481,7 @@ public class SceneConrtoller : MonoBehaviour
 						//show chapscreen and its ads...
 						AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 						AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-						string result = jo.Call<string> ("showChap", 0);
+						jo.Call<string> ("showChap", 0);
 
 						pauseObject.SetActive (true);
 
@@ -506,7 +506,7 @@ public class SceneConrtoller : MonoBehaviour
 				//showing chapter trending ad
 				AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 				AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-				string result = jo.Call<string> ("showChap", 0);
+				jo.Call<string> ("showChap", 0);
 
 				Time.timeScale = 1; //in case game is paused
 
@@ -533,7 +533,7 @@ public class SceneConrtoller : MonoBehaviour
 
 				AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 				AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-				string result = jo.Call<string> ("showChap", 0);
+				jo.Call<string> ("showChap", 0);
 		}
 
 
@@ -544,7 +544,7 @@ public class SceneConrtoller : MonoBehaviour
 				//google winads
 			AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-			string result = jo.Call<string> ("showFullAds", 0);
+			jo.Call<string> ("showFullAds", 0);
 			
 			
 			gameOver = true;
@@ -577,10 +577,10 @@ public class SceneConrtoller : MonoBehaviour
 			
 			theBestScore.text = "" + scoreKeeper.getScore ();
 			
-			Debug.Log ("Game....." + i);
-			if (i == 0) {
+			Debug.Log ("Game....." + winAdCount);
+			if (winAdCount == 0) {
 				StartCoroutine (winAd ());	
-				i = i + 1;
+				winAdCount = winAdCount + 1;
 			}
 		}
 
