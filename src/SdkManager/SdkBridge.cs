@@ -296,7 +296,7 @@ namespace SdkManager
         {
             // Payload format is "kind|value|value...", split on '|'; an empty string is rejected
             // here, but a null one would throw at the split.
-            if (string.Empty.Equals(info) || string.Empty.Equals(info))
+            if (string.Empty.Equals(info))
             {
                 Debug.Log("sdk向unity传递数据为空");
                 return;
@@ -359,10 +359,9 @@ namespace SdkManager
                 {
                     Debug.Log("安卓端获取手机电量");
                     // 消灭参数依赖，依赖就会导致开发和使用成本变高
-                    string info = "BatteryPowerInfo";
                     // The bare keyword is the whole request; the answer arrives later through
                     // SdkinfoTransfer with the "BatteryPowerInfo" kind.
-                    SubmitExtendData(info);
+                    SubmitExtendData("BatteryPowerInfo");
                 }
             }
             catch (System.Exception e)
@@ -370,8 +369,7 @@ namespace SdkManager
                 Debug.Log("Failed to read battery power; " + e.Message);
                 Debug.Log("安卓端获取手机电量");
                 // 消灭参数依赖，依赖就会导致开发和使用成本变高
-                string info1 = "BatteryPowerInfo";
-                SubmitExtendData(info1);
+                SubmitExtendData("BatteryPowerInfo");
             }
         }
         /// <summary>
@@ -380,10 +378,9 @@ namespace SdkManager
         public void UtilGetNetinfo()
         {
             // 消灭参数依赖，依赖就会导致开发和使用成本变高
-            string info = "wifiInfo";
             // Sends the keyword only; the answer arrives through SdkinfoTransfer with the
             // "wifiInfo" kind.
-            SubmitExtendData(info);
+            SubmitExtendData("wifiInfo");
         }
     }
 }
