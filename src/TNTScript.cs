@@ -9,7 +9,7 @@ public class TNTScript : MonoBehaviour {
 	public float power = 100000;
 	// Use this for initialization
 	void Start () {
-		Vector2 tnt = (Vector2)transform.position;
+		Vector2 tnt = transform.position;
 		Debug.Log (tnt);
 
 		//get list of colliders within radius

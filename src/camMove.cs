@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class camMove : MonoBehaviour
 {
-		public camMove ()
-		{
-		}
-
 		/// <summary>
 		/// Only these exact widths move the camera; any other width keeps the scene position.
 		/// </summary>
