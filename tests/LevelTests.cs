@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A level's jobs, driven through the example's level scene and commands.
+/// A level, driven through the example's level scene and commands.
 /// </summary>
 public class LevelTests : EngineTest
 {

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The main menu's jobs, driven through the example's scene and commands.
+/// The main menu, driven through the example's scene and commands.
 /// </summary>
 public class MenuTests : EngineTest
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The level objects' and the demo component's jobs, in the example's scenes.
+/// The level objects and the demo component, in the example's scenes.
 /// </summary>
 public class ObjectTests : EngineTest
 {

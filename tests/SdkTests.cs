@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The SDK bridge's jobs, through the example's sdk and send commands.
+/// The SDK bridge, through the example's sdk and send commands.
 /// </summary>
 public class SdkTests : EngineTest
 {
